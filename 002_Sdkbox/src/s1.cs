@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class s1 : MonoBehaviour {
+
+	/// <summary>
+	/// Static name string, readable without an instance.
+	/// </summary>
+	public static string loadName = "s1";
+}
