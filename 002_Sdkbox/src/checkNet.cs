@@ -59,7 +59,7 @@ public class checkNet : MonoBehaviour {
 		onnet =true;
 		ocs.Play();
 		
-		var lh = (loadsence)FindObjectOfType(typeof(loadsence));
+		var lh = (worldch)FindObjectOfType(typeof(worldch));
     }
 	
 }
