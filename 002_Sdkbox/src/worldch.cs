@@ -13,6 +13,7 @@ public class worldch : MonoBehaviour {
 	public Texture2D picturebg2;
 	// Use this for initialization
 	void Start () {
+		StartCoroutine(loadSence());
 	}
 	
 	// Update is called once per frame
