@@ -84,6 +84,10 @@ public class GameUI : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
+		timer+=Time.deltaTime;
+		hours=timer/3600;
+		minutes=timer/60%60;
+		seconds=timer%60;
 	}
 	
 	public void fireT()
@@ -103,7 +107,7 @@ public class GameUI : MonoBehaviour {
 	public bool ere=true;
 	IEnumerator fiream(){
 		// Needs at least two weapons since launcher 1 is fired.
-		if( GameObject.Find("Body").transform.GetComponent<WeaponController>().WeaponLists.Length>0){
+		if( GameObject.Find("Body").transform.GetComponent<WeaponController>().WeaponLists.Length>1){
 			hf.Play();
 			ere=false;
 			// Total lock is 1.2 seconds: 0.5 before launch and 0.7 after.

@@ -20,9 +20,9 @@ public abstract class Stage
 
 	/// <summary>
 	/// The script on a new object, its empty GameObject, AudioSource and texture fields filled as a
-	/// scene would fill them, before its Awake.
+	/// scene would fill them, and set, before its Awake.
 	/// </summary>
-	protected static T Add<T>(GameObject go = null) where T : Component
+	protected static T Add<T>(GameObject go = null, System.Action<T> set = null) where T : Component
 	{
 		go = go ?? new GameObject(typeof(T).Name);
 		bool active = go.activeSelf;
@@ -35,6 +35,7 @@ public abstract class Stage
 				else if (f.FieldType == typeof(AudioSource)) f.SetValue(script, new GameObject(f.Name).AddComponent<AudioSource>());
 				else if (f.FieldType.IsAssignableFrom(typeof(Texture2D))) f.SetValue(script, new Texture2D(64, 32) { name = f.Name });
 			}
+		set?.Invoke(script);
 		go.SetActive(active);
 		return script;
 	}
