@@ -26,10 +26,9 @@ public class AirBase : MonoBehaviour {
      	// Polls once per frame until the default placement can be shown.
      	while (!UnityEngine.Advertisements.Advertisement.isReady(null))
          yield return null;
-		 UnityEngine.Advertisements.Advertisement.Show (null, null);
-
     	UnityEngine.Advertisements.ShowOptions options = new UnityEngine.Advertisements.ShowOptions();
    	  options.resultCallback = AdCallbackhandler;
+		 UnityEngine.Advertisements.Advertisement.Show (null, options);
  	 }
 
 

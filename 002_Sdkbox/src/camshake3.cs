@@ -9,6 +9,10 @@ public class camshake3 : MonoBehaviour
 	public float ShakeTime = 1f;
 	public float ShakeDelta = 0.1f;
 	private float fps = 20f;
+	private void Update()
+	{
+		ShakeCamera();
+	}
 	/// <summary>
 	/// Jitters the viewport origin at most fps (20) times a second until ShakeTime runs out. It
 	/// then restores the full-screen rect and rearms ShakeTime to 1 s, so the shake repeats while

@@ -20,10 +20,8 @@ public class carrieraircraft : MonoBehaviour
 		print("ra+noia" + noia);
 		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(cacobj, base.transform.position, Quaternion.identity);
 		noia++;
-		// These settings are written to the cacobj prefab, not the spawned copy, so they take
-		// effect on later spawns.
-		cacobj.transform.GetComponent<AIpath>().fttbole = true;
-		cacobj.transform.GetComponent<AIpath>().movs = 7f;
+		gameObject.transform.GetComponent<AIpath>().fttbole = true;
+		gameObject.transform.GetComponent<AIpath>().movs = 7f;
 		// Starting from noia 0, five aircraft spawn before the repeat is cancelled.
 		if (noia > 4)
 		{

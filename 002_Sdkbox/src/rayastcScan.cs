@@ -30,11 +30,8 @@ public class rayastcScan : MonoBehaviour {
 			}
 		}else{
 			transform.parent.GetComponent<car>().collideDetect=1;
-		}
-		
-			// Runs after the hit branch, so the distance-based angle is replaced by 5 in the same
-			// frame.
 			transform.parent.GetComponent<car>().roatAng=5;
+		}
 		
 	 }
 	

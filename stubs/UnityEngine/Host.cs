@@ -57,12 +57,23 @@ namespace UnityEngine
 			for (int i = 0, n = (int)Math.Round(seconds / delta); i < n; i++) Frame(delta);
 		}
 
-		/// <summary>A press on the object in one frame and the release in the next.</summary>
+		/// <summary>A press on the object (null: on nothing) in one frame and the release in the next.</summary>
 		public static void Click(GameObject target)
+		{
+			Press(target);
+			Release();
+		}
+
+		/// <summary>One frame with the left button pressed on the object; it stays held.</summary>
+		public static void Press(GameObject target)
 		{
 			Input.clickTarget = target;
 			mouseButtons[0] = true;
 			Frame();
+		}
+
+		public static void Release()
+		{
 			mouseButtons[0] = false;
 			Frame();
 			Input.clickTarget = null;
