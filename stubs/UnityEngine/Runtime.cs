@@ -193,8 +193,8 @@ namespace UnityEngine
 	}
 
 	public enum Space { World, Self }
-	public enum HideFlags { None, HideInHierarchy, HideInInspector, DontSave, NotEditable, HideAndDontSave }
-	public enum KeyCode { None, Space, A, B, C, D, S, W }
+	public enum HideFlags { None, HideAndDontSave }
+	public enum KeyCode { None, B }
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

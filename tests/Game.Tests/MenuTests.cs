@@ -148,10 +148,10 @@ public class MenuTests : Stage
 		Host.Frame();
 		Assert.Contains("Lv.1", Host.labels);
 		Assert.Contains(" 4", Host.labels);
-		Host.mousePosition = new Vector3(100, 540);
+		Host.mousePosition = new Vector3(100, 540, 0);
 		Host.Click(item.gameObject);
 		Assert.False(item.go || cube.activeSelf);
-		Host.mousePosition = new Vector3(960, 540);
+		Host.mousePosition = new Vector3(960, 540, 0);
 		Host.Click(item.gameObject);
 		Assert.True(cube.activeSelf && item.butbuy.activeSelf);
 		Assert.Equal((3, "ammo", 2), (shop.submoney, shop.subna, shop.Mode));
