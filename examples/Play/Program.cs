@@ -45,9 +45,9 @@ public static class MainScene
 		sub.AddComponent<BoxCollider>();
 		sub.AddComponent<choisesub>().prise = price;
 		if (Resources.Load(name) != null) return;
-		GameObject prefab = Host.Prefab(new GameObject(name), name);
-		new GameObject("Body").transform.parent = prefab.transform;
-		prefab.transform.Find("Body").gameObject.AddComponent<Rigidbody>();
+		var body = new GameObject("Body");
+		body.transform.parent = Host.Prefab(new GameObject(name), name).transform;
+		body.AddComponent<Rigidbody>();
 	}
 }
 

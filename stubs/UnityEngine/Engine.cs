@@ -155,9 +155,9 @@ namespace UnityEngine
 			delta = dt * Time.timeScale;
 			time += delta;
 			Input.NextFrame();
-			foreach (Rigidbody body in Live().SelectMany(g => g.components).OfType<Rigidbody>().ToList())
-				body.Step(delta);
-			List<Behaviour> behaviours = Live().SelectMany(g => g.components).OfType<Behaviour>().ToList();
+			List<Component> live = Live().SelectMany(g => g.components).ToList();
+			foreach (Rigidbody body in live.OfType<Rigidbody>()) body.Step(delta);
+			List<Behaviour> behaviours = live.OfType<Behaviour>().ToList();
 			foreach (Behaviour b in behaviours)
 				if (!b.started && Running(b)) { b.started = true; Call(b, "Start"); }
 			Each(behaviours, "FixedUpdate");
