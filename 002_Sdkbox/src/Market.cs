@@ -568,21 +568,23 @@ public class market : MonoBehaviour {
 	
 	
 		/// <summary>
-		/// These add gold straight to PlayerPrefs. The gold field keeps its old value until Start
-		/// runs again.
+		/// These add gold to PlayerPrefs and reload the gold field, so the HUD and buy see it at once.
 		/// </summary>
 		public   void   a10g(){
 		
 	     PlayerPrefs.SetInt( "gold",(PlayerPrefs.GetInt( "gold" ) + 10));
+	     gold =  PlayerPrefs.GetInt( "gold" );
 	}
 	
 	public   void   a40g(){
 		
 	     PlayerPrefs.SetInt( "gold",(PlayerPrefs.GetInt( "gold" ) + 40));
+	     gold =  PlayerPrefs.GetInt( "gold" );
 	}
 	
 	public   void   a120g(){
 		
 	     PlayerPrefs.SetInt( "gold",(PlayerPrefs.GetInt( "gold" ) + 120));
+	     gold =  PlayerPrefs.GetInt( "gold" );
 	}
 }

@@ -32,6 +32,6 @@ public class levelscore : MonoBehaviour {
 	
 	
 	public void end(){
-		
+		gameObject.GetComponent<GameUI>().Mode=3;
 	}
 }

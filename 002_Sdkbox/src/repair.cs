@@ -50,6 +50,7 @@ public class repair : MonoBehaviour {
 	public void ytb(){
 		if (gold >= 6) {
 						PlayerPrefs.SetInt ("gold", PlayerPrefs.GetInt ("gold") - 6);
+						gold = PlayerPrefs.GetInt ("gold");
 						Mode = 4;
 						closeallbut ();
 						gobut.SetActive (true);

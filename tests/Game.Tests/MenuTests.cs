@@ -132,7 +132,7 @@ public class MenuTests : Stage
 	[Fact]
 	public void BlackMarketItemFliesTheCameraAndBuyTradesGoldForAmmo()
 	{
-		PlayerPrefs.SetInt("gold", 4);
+		PlayerPrefs.SetInt("gold", 1);
 		PlayerPrefs.SetInt("lv", 20);
 		GameObject cam = Obj("Main Camera");
 		Obj("Canvas");
@@ -147,7 +147,7 @@ public class MenuTests : Stage
 		cube.transform.parent = item.transform;
 		Host.Frame();
 		Assert.Contains("Lv.1", Host.labels);
-		Assert.Contains(" 4", Host.labels);
+		Assert.Contains(" 1", Host.labels);
 		Host.mousePosition = new Vector3(100, 540, 0);
 		Host.Click(item.gameObject);
 		Assert.False(item.go || cube.activeSelf);
@@ -158,15 +158,12 @@ public class MenuTests : Stage
 		Host.Run(1);
 		Assert.True(cam.transform.position.z > 0);
 		shop.buy();
-		Host.Frame();
-		Assert.Equal((1, 24), (PlayerPrefs.GetInt("gold"), PlayerPrefs.GetInt("ammo")));
-		Assert.Contains(" READY ", Host.labels);
-		shop.buy();
 		Assert.Equal(3, shop.Mode);
 		shop.a10g();
-		shop.a40g();
-		shop.a120g();
-		Assert.Equal(171, PlayerPrefs.GetInt("gold"));
+		shop.buy();
+		Host.Frame();
+		Assert.Equal((8, 8, 24), (shop.gold, PlayerPrefs.GetInt("gold"), PlayerPrefs.GetInt("ammo")));
+		Assert.Contains(" READY ", Host.labels);
 		shop.back();
 		Host.Frame();
 		Assert.Equal("BlackMarket", loads.Single());
@@ -193,30 +190,31 @@ public class MenuTests : Stage
 	[Fact]
 	public void RepairingK141CostsSixGold()
 	{
-		PlayerPrefs.SetInt("gold", 6);
+		PlayerPrefs.SetInt("gold", 8);
 		Obj("sub").AddComponent<choisesub>();
 		repair yard = Add<repair>();
 		yard.gameObject.AddComponent<BoxCollider>();
 		Host.Frame();
-		Assert.Contains(" 6", Host.labels);
+		Assert.Contains(" 8", Host.labels);
 		Host.Click(yard.gameObject);
 		Assert.True(yard.buybut.activeSelf);
 		Assert.Contains(" this will cost 6Gold", Host.labels);
 		yard.ytb();
 		Host.Frame();
-		Assert.Equal(0, PlayerPrefs.GetInt("gold"));
+		Assert.Equal(2, PlayerPrefs.GetInt("gold"));
 		Assert.Contains(" READY ", Host.labels);
 		Assert.True(yard.gobut.activeSelf);
-		yard.gold = 5;
+		yard.back();
+		Host.Frame();
+		Assert.Equal(" 2", Host.labels.Single());
+		Host.Click(yard.gameObject);
 		yard.ytb();
 		Host.Frame();
 		Assert.Contains(" LOCKED ", Host.labels);
+		Assert.Equal(2, PlayerPrefs.GetInt("gold"));
 		Assert.True(yard.bmbut.activeSelf && yard.backbut.activeSelf);
 		yard.repairingku();
 		Assert.True(yard.spray.activeSelf);
-		yard.back();
-		Host.Frame();
-		Assert.Equal(" 5", Host.labels.Single());
 	}
 
 	[Fact]

@@ -180,10 +180,11 @@ public class SeaTests : Stage
 		Assert.Equal((1, 0, 0.1f), (ui.Mode, PlayerPrefs.GetInt("Shark"), Time.timeScale));
 		score.point = 0;
 		Time.timeScale = 1;
-		Host.Frame(3661);
-		ui.Mode = 3;
+		Host.Frame(3725);
+		Host.Message(ui.gameObject, "end");
 		Host.Frame();
-		Assert.Contains("TIME:      01:01:01", Host.labels);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("TIME:      01:02:05", Host.labels);
 		Assert.Contains("FINISH", Host.labels);
 		Assert.Contains("TANK NAME:    Leopard", Host.labels);
 	}
