@@ -102,7 +102,7 @@ void decf ()
                                                             	            float point = hit.distance;
                                                     		Debug.DrawLine(transform.position,hit.point, Color.blue);
 
-    	// Obstacles within 244 units ahead start a slow turn; a miss leaves roah unchanged.
+    	// Obstacles within 244 units ahead start a slow turn; a miss ends it.
     	if (point<244)
     	{
     	 roah=true;
@@ -112,6 +112,7 @@ void decf ()
     
     
     }
+    	else roah=false;
 	print ("raend");
 }
 void ctpo ()

@@ -131,7 +131,7 @@ public class GameGUI : MonoBehaviour {
 		if(switchTank)
 		{
 			// The grid shares the index with the stick, so picking from it also swaps the tank.
-			number = GUI.SelectionGrid(new Rect(Screen.width, 25, 150, 50*count), number, tanksName, 1);
+			number = GUI.SelectionGrid(new Rect(Screen.width-150, 25, 150, 50*count), number, tanksName, 1);
 
 			if(curentNumber != number)
 			{

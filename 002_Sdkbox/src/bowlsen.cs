@@ -114,6 +114,10 @@ public class bowlsen : MonoBehaviour
 				roah = false;
 			}
 		}
+		else
+		{
+			roah = false;
+		}
 		print("raend");
 	}
 }

@@ -47,13 +47,13 @@ public class checklinevisable : MonoBehaviour {
 	}
 	public void floating(){
 		if (lp1.transform.localPosition.y < 11f) {
-				lp1.transform.localPosition = new Vector3 (lp1.transform.localPosition.x,lp1.transform.localPosition.y+solimo*Time.time, lp1.transform.localPosition.z);
+				lp1.transform.localPosition = new Vector3 (lp1.transform.localPosition.x,lp1.transform.localPosition.y+solimo*Time.deltaTime, lp1.transform.localPosition.z);
 			}
 		if (lp2.transform.localPosition.y < 11f) {
-				lp2.transform.localPosition = new Vector3 (lp2.transform.localPosition.x,lp2.transform.localPosition.y+solimo*Time.time, lp2.transform.localPosition.z);
+				lp2.transform.localPosition = new Vector3 (lp2.transform.localPosition.x,lp2.transform.localPosition.y+solimo*Time.deltaTime, lp2.transform.localPosition.z);
 			}
 		if (lp3.transform.localPosition.y < 11f) {
-				lp3.transform.localPosition = new Vector3 (lp3.transform.localPosition.x,lp3.transform.localPosition.y+solimo*Time.time, lp3.transform.localPosition.z);
+				lp3.transform.localPosition = new Vector3 (lp3.transform.localPosition.x,lp3.transform.localPosition.y+solimo*Time.deltaTime, lp3.transform.localPosition.z);
 			}
 
 		
@@ -61,13 +61,13 @@ public class checklinevisable : MonoBehaviour {
 	public void dive(){
 		print ("dive" +lp1.transform.localPosition.y);
 			if (lp1.transform.localPosition.y > -81f) {
-				lp1.transform.localPosition = new Vector3 (lp1.transform.localPosition.x,lp1.transform.localPosition.y-solimo*Time.time, lp1.transform.localPosition.z);
+				lp1.transform.localPosition = new Vector3 (lp1.transform.localPosition.x,lp1.transform.localPosition.y-solimo*Time.deltaTime, lp1.transform.localPosition.z);
 			}
 		if (lp2.transform.localPosition.y > -81f) {
-				lp2.transform.localPosition = new Vector3 (lp2.transform.localPosition.x,lp2.transform.localPosition.y-solimo*Time.time, lp2.transform.localPosition.z);
+				lp2.transform.localPosition = new Vector3 (lp2.transform.localPosition.x,lp2.transform.localPosition.y-solimo*Time.deltaTime, lp2.transform.localPosition.z);
 			}
 		if (lp3.transform.localPosition.y > -81f) {
-				lp3.transform.localPosition = new Vector3 (lp3.transform.localPosition.x,lp3.transform.localPosition.y-solimo*Time.time, lp3.transform.localPosition.z);
+				lp3.transform.localPosition = new Vector3 (lp3.transform.localPosition.x,lp3.transform.localPosition.y-solimo*Time.deltaTime, lp3.transform.localPosition.z);
 			}
 	}
 	public void lsbm(){

@@ -25,7 +25,7 @@ public class hitS : MonoBehaviour {
 	void Start () {
 		if (GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP < 99) {
 			lfs=0;
-				}else if(GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP < 399 && GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP > 99){
+				}else if(GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP < 399 && GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP >= 99){
 			lfs=1;
 			}else {
 			lfs=2;
@@ -94,7 +94,7 @@ public class hitS : MonoBehaviour {
 						}
 				}
 		if (UAinfo) {	
-			GUI.DrawTexture (new Rect (Screen.width/2-UAinfo.width,222,UAinfo.width*2,UAinfo.height*2), UAinfo);
+			GUI.DrawTexture (new Rect (Width/2-UAinfo.width,222,UAinfo.width*2,UAinfo.height*2), UAinfo);
 		}
 		pivotPoint=new Vector2 (Screen.width / 2, Screen.height / 2);
 	}

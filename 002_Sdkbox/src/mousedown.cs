@@ -22,14 +22,15 @@
 		
 		  if (Input.GetMouseButtonDown(0)) {
 		  
-		  // Mouse Y is a per-frame delta. The value from the press frame is subtracted each frame,
-		  // and 100 delta units move z by 1.
+		  // Mouse Y is a per-frame delta. The value from the press frame is subtracted once, so the
+		  // press itself does not move z, and 100 delta units move z by 1.
 		  jiaz =  Input.GetAxis ("Mouse Y");
 		  }
 		  
 		  if (Input.GetMouseButton(0) && canslider ) {
 		  
 		   transform.localPosition = new Vector3 (transform.localPosition.x  , transform.localPosition.y , transform.localPosition.z  + ( Input.GetAxis ("Mouse Y") - jiaz)/100);
+		   jiaz = 0;
 		   
 		   
 		   

@@ -225,7 +225,7 @@ public class rayfire : MonoBehaviour
 			}
 			else
 			{
-				GUI.Label(new Rect(Screen.width, 500, 1256, 1256), "NOTARGET", myStyle);
+				GUI.Label(new Rect(1290, 500, 1256, 1256), "NOTARGET", myStyle);
 			}
 			// The base reticle is drawn first. The vision overlay is then drawn on top of it.
 			GUI.DrawTexture(new Rect(0, 0, Width, Height), aimtex);

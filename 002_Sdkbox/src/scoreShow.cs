@@ -51,6 +51,7 @@ public class scoreShow : MonoBehaviour {
 		if(showscoe<scoe)
 		{
 			showscoe++;
+			if(!audio.isPlaying)
 			audio.Play();
 		}else{
 			audio.Stop();

@@ -35,6 +35,7 @@ public class skksk : MonoBehaviour {
 		{
 			print("get k141");
 		
+			if(rbut)
 			rbut.SetActive(true);
 			csrbbolean=true;
 			

@@ -26,7 +26,9 @@ public class ymzL : MonoBehaviour
 		if(startymz)
 		{
 			stopymzsound();
+			time = Random.Range(timeMin, timeMax);
 			InvokeRepeating("Launch",time,time);
+			startymz = false;
 		}	
 	}
 	void Launch ()

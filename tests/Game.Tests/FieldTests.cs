@@ -20,6 +20,7 @@ public class FieldTests : Stage
 		GameGUI picker = Add<GameGUI>(null, g => { g.Tanks = tanks; g.PivotPoint = pivot; });
 		Host.Frame();
 		Assert.Equal(tanks.Select(t => t.name), Host.drawn.Select(i => i.Text));
+		Assert.All(Host.drawn, i => Assert.InRange(i.Rect.x + i.Rect.width, i.Rect.width, Screen.width));
 		Assert.Equal(pivot.position, GameObject.Find("T0").transform.position);
 		stick.JoystickAxis = new Vector2(-1, 0);
 		Host.Click(null);
@@ -123,6 +124,7 @@ public class FieldTests : Stage
 		AIpath hunter = Add<AIpath>(close, a => { a.ddmr = 0; a.fttbole = true; a.movs = 10; });
 		BoxCollider wall = Obj("wall").AddComponent<BoxCollider>();
 		wall.transform.position = new Vector3(0, 0, 1200);
+		wall.size = new Vector3(50, 10, 1);
 		Host.Frame();
 		Assert.False(near);
 		var heights = new List<float>();
@@ -136,7 +138,7 @@ public class FieldTests : Stage
 		Assert.Equal(new Vector3(0, 0, 50), hunter.transform.position);
 		wall.enabled = false;
 		Host.Run(5);
-		Assert.True(enemy.roah);
+		Assert.False(enemy.roah);
 		Host.Run(9);
 		Assert.False(enemy);
 		Assert.True(hunter);
@@ -153,11 +155,13 @@ public class FieldTests : Stage
 		wall.size = new Vector3(1e4f, 1e4f, 1);
 		Host.Run(1.1f);
 		Assert.True(target.lig.transform.parent == body.transform && target.roah);
-		wall.enabled = false;
-		Host.Run(1);
-		Assert.True(target.roah && body.transform.eulerAngles.y > 1);
-		wall.enabled = true;
 		wall.transform.position = new Vector3(0, 0, 2000);
+		Host.Run(1);
+		Assert.True(!target.roah && body.transform.eulerAngles.y > 1);
+		wall.transform.position = new Vector3(0, 0, 300);
+		Host.Run(1);
+		Assert.True(target.roah);
+		wall.enabled = false;
 		Host.Run(1);
 		Assert.False(target.roah);
 		Host.Run(12);
@@ -186,8 +190,13 @@ public class FieldTests : Stage
 		launcher.gameObject.AddComponent<AudioSource>();
 		Host.Run(5.6f);
 		Assert.Equal(0, launcher.transform.childCount);
+		Host.Run(0.6f);
+		Assert.Equal(0, launcher.transform.childCount);
+		launcher.audio.Play();
+		Host.Frame();
+		Assert.True(launcher.audio.isPlaying);
 		Host.Run(5);
-		Assert.InRange(launcher.transform.childCount, 3, 8);
+		Assert.InRange(launcher.transform.childCount, 2, 8);
 		foreach (Transform r in launcher.transform) Assert.InRange(r.rigidbody.velocity.y, 450, 650);
 	}
 
@@ -260,12 +269,15 @@ public class FieldTests : Stage
 		DamageManager player = Obj("player", "Player").AddComponent<DamageManager>();
 		Obj("Main Camera", "MainCamera").AddComponent<Camera>();
 		Texture[] shine = Enumerable.Range(0, 6).Select(i => new Texture2D(8, 8) { name = "shine" }).ToArray();
+		Host.screenWidth = 1280;
 		foreach ((int hp, int shines) in new[] { (50, 6), (200, 2), (500, 1) })
 		{
 			player.HP = hp;
 			hitS flash = Add<hitS>(null, h => h.shine = shine);
 			Host.Frame();
 			Assert.Equal(shines, Host.drawn.Count(i => i.Text == "shine"));
+			Rect info = Host.drawn.Single(i => i.Text == "UAinfo").Rect;
+			Assert.Equal(960, info.x + info.width / 2);
 			Assert.True(flash.tsh > 0);
 			Host.Run(3.1f);
 			Assert.False(flash);
@@ -347,8 +359,11 @@ public class FieldTests : Stage
 		Host.Run(2.1f);
 		Assert.Equal((b.position, b.position, 0f), (mover.transform.position, flyer.transform.position, slider.transform.position.z));
 		Assert.True(flyer.transform.rotation != Quaternion.identity);
-		Host.axes["Mouse Y"] = 0;
+		Host.axes["Mouse Y"] = 30;
 		Host.Press(slider.gameObject);
+		Host.axes["Mouse Y"] = 0;
+		Frames(3);
+		Assert.Equal(0, slider.transform.localPosition.z);
 		Host.axes["Mouse Y"] = 30;
 		Host.Frame();
 		Assert.Equal(0.3f, slider.transform.localPosition.z, 3);

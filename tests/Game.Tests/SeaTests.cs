@@ -263,9 +263,10 @@ public class SeaTests : Stage
 		Host.Frame();
 		Assert.True(line.enabled);
 		Assert.Equal(new Vector3(0, -9, 0), line.GetPosition(1));
-		for (int i = 0; i < 300; i++) salvage.floating();
+		Host.Run(120);
+		for (int i = 0; i < 500; i++) salvage.floating();
 		Assert.InRange(salvage.lp3.transform.localPosition.y, 11, 11.5f);
-		for (int i = 0; i < 300; i++) salvage.dive();
+		for (int i = 0; i < 500; i++) salvage.dive();
 		Assert.InRange(salvage.lp3.transform.localPosition.y, -81.5f, -81);
 
 		GameObject sunk = Obj("sunk141"), locksub = Obj("locksub"), points = Obj("lockpoint");
