@@ -65,7 +65,7 @@ public class GameUI : MonoBehaviour {
 		sn=PlayerPrefs.GetString("Sub Name");
 		print(sn);
 		if(!booleanSub){
-				GameObject bullet = (GameObject)Instantiate(Resources.Load<GameObject>(sn),Vector3.zero,Quaternion.identity);
+				Instantiate(Resources.Load<GameObject>(sn),Vector3.zero,Quaternion.identity);
 		}
 	}
 

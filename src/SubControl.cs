@@ -63,7 +63,6 @@ public bool floatingboal;
 		dt = Time.time;
 		
 		
-		var gg = (GameUI)FindObjectOfType(typeof(GameUI));
 			
     }
 	
@@ -82,7 +81,6 @@ public bool floatingboal;
 
 		floatingboal =true;
 		dt = Time.time;
-		var gg = (GameUI)FindObjectOfType(typeof(GameUI));
 		
 	}
 

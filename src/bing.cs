@@ -38,7 +38,7 @@ public class bing : MonoBehaviour {
 		audio.Stop();
 		var fp = transform.position;
 		
-		GameObject Bb = Instantiate(Resources.Load("boom"),fp,Quaternion.identity) as GameObject;
+		Instantiate(Resources.Load("boom"),fp,Quaternion.identity);
 		
 	}
 	void killme()

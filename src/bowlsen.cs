@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -26,7 +25,7 @@ public class bowlsen : MonoBehaviour
 		print("nuhittarg");
 		if (collision.gameObject.tag != "Finish")
 		{
-			if (!(collision.gameObject.tag == base.gameObject.tag))
+			if (collision.gameObject.tag != gameObject.tag)
 			{
 				print("nuhittarg");
 			}
@@ -35,7 +34,7 @@ public class bowlsen : MonoBehaviour
 	private void Start()
 	{
 		// The starting local height is the centre of the bob.
-		iny = base.transform.localPosition.y;
+		iny = transform.localPosition.y;
 		// Range is checked every 15 s. The forward probe runs every second unless mdecfbo is set.
 		InvokeRepeating("cr", 15f, 15f);
 		if (!mdecfbo)
@@ -48,7 +47,7 @@ public class bowlsen : MonoBehaviour
 		// Body is bound on the first Update, and lig and partspray are reparented under it once.
 		if (sib == null)
 		{
-			sib = GameObject.Find("Body").gameObject;
+			sib = GameObject.Find("Body");
 			lig.transform.parent = sib.transform;
 			lig.transform.position = ool;
 			if (partspray)
@@ -66,11 +65,11 @@ public class bowlsen : MonoBehaviour
 		sib.transform.Translate(Vector3.forward * Time.deltaTime * movs);
 		if (bOpenMenu)
 		{
-			sib.transform.Translate(0f, fy / (float)UnityEngine.Random.Range(135, 56), 0f);
+			sib.transform.Translate(0f, fy / Random.Range(135, 56), 0f);
 		}
 		if (bOpenMenu2)
 		{
-			sib.transform.Translate(0f, -fy / (float)UnityEngine.Random.Range(135, 56), 0f);
+			sib.transform.Translate(0f, -fy / Random.Range(135, 56), 0f);
 		}
 		// The bob reverses at the bounds: with iny 0 and py 2, it flips above 2 and below -2.
 		if (sib.transform.localPosition.y > iny + py)
@@ -89,17 +88,17 @@ public class bowlsen : MonoBehaviour
 	}
 	private void cr()
 	{
-		float num = Vector3.Distance(GameObject.Find("Body").transform.position, base.transform.position);
+		float num = Vector3.Distance(GameObject.Find("Body").transform.position, transform.position);
 		// The target is removed once Body is farther than mrg (3000 by default).
 		if (mrg < num)
 		{
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 	private void decf()
 	{
 		print("ra");
-		RaycastHit raycastHit = default(RaycastHit);
+		RaycastHit raycastHit;
 		if (Physics.Raycast(sib.transform.position, sib.transform.forward, out raycastHit))
 		{
 			float distance = raycastHit.distance;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class camshake3 : MonoBehaviour
@@ -28,7 +27,7 @@ public class camshake3 : MonoBehaviour
 				ShakeTime -= Time.deltaTime;
 				if (ShakeTime <= 0f)
 				{
-					base.transform.camera.rect = new Rect(0f, 0f, 1f, 1f);
+					camera.rect = new Rect(0f, 0f, 1f, 1f);
 					ShakeTime = 1f;
 				}
 				else
@@ -39,7 +38,7 @@ public class camshake3 : MonoBehaviour
 						frameTime = 0f;
 						// With ShakeDelta 0.1 each offset is 0.1*(-0.1 + 2*[0,1]), i.e.
 						// -0.01..0.19 of the screen.
-						base.transform.camera.rect = new Rect(0.1f * (-ShakeDelta + 2f * UnityEngine.Random.value), 0.1f * (-ShakeDelta + 2f * UnityEngine.Random.value), 1f, 1f); 
+						camera.rect = new Rect(0.1f * (-ShakeDelta + 2f * Random.value), 0.1f * (-ShakeDelta + 2f * Random.value), 1f, 1f); 
 					}
 				}
 			}

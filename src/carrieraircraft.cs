@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class carrieraircraft : MonoBehaviour
@@ -8,7 +7,7 @@ public class carrieraircraft : MonoBehaviour
 	{
 		// The interval is noiat plus 1 or 2 (integer Range excludes 3), so 16 or 17 s with noiat
 		// 15.
-		InvokeRepeating("cr", 1f, (float)(noiat + UnityEngine.Random.Range(1, 3)));
+		InvokeRepeating("cr", 1f, noiat + Random.Range(1, 3));
 	}
 	public int noiat = 15;
 	private void Update()
@@ -18,7 +17,7 @@ public class carrieraircraft : MonoBehaviour
 	private void cr()
 	{
 		print("ra+noia" + noia);
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(cacobj, base.transform.position, Quaternion.identity);
+		GameObject gameObject = (GameObject)Instantiate(cacobj, transform.position, Quaternion.identity);
 		noia++;
 		gameObject.transform.GetComponent<AIpath>().fttbole = true;
 		gameObject.transform.GetComponent<AIpath>().movs = 7f;

@@ -58,8 +58,6 @@ public class checkNet : MonoBehaviour {
 		
 		onnet =true;
 		ocs.Play();
-		
-		var lh = (worldch)FindObjectOfType(typeof(worldch));
     }
 	
 }

@@ -12,7 +12,7 @@ void OnCollisionEnter(Collision collision)
 		Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
 		Vector3 pos = contact.point;
 		
-		Transform clone = Instantiate(explosionPrefab, pos, rot) as Transform;
+		Instantiate(explosionPrefab, pos, rot);
 		Destroy(this.gameObject);
 	}
 	
@@ -34,7 +34,7 @@ void OnCollisionEnter(Collision collision)
 			if(  distanceToGround<1){
 				
 			
-				Transform clone = Instantiate(explosionPrefab, hit.point,Quaternion.identity)as Transform;
+				Instantiate(explosionPrefab, hit.point,Quaternion.identity);
 				
 			}
 			

@@ -30,9 +30,9 @@ public class hitS : MonoBehaviour {
 			}else {
 			lfs=2;
 						}
-		ri=UnityEngine.Random.Range (0,6);
+		ri=Random.Range (0,6);
 		transform.position=GameObject.FindWithTag ("Player").transform.position;
-		sir = UnityEngine.Random.Range (0,6);
+		sir = Random.Range (0,6);
 		PointPosition=transform.position;
 		targY=Screen.height/2;
 				pointtime=Time.time;
@@ -70,7 +70,7 @@ public class hitS : MonoBehaviour {
 		float RatioY = Screen.height / Height;
 
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(RatioX, RatioY, 1));
-		Vector3 p=Camera.main.camera.WorldToScreenPoint (PointPosition);
+		Vector3 p=Camera.main.WorldToScreenPoint (PointPosition);
 		GUI.DrawTexture (new Rect (800f,170f, 333, 77),sb);
 		GUI.color = new Color(1,1,1,1-tsh); 
 		if (shine [sir]) {

@@ -34,13 +34,13 @@ public class karcekl : MonoBehaviour {
 						ckoidity = 0.007f;			
 				StartCoroutine (omob ());
 		MouseOrbit mo=(MouseOrbit)FindObjectOfType(typeof(MouseOrbit));
-		transform.parent=GameObject.FindGameObjectWithTag("Player").transform.transform;
+		transform.parent=GameObject.FindGameObjectWithTag("Player").transform;
 		mo.target=null;
 	}
 	IEnumerator omob(){
 		yield return new WaitForSeconds(2);
 				MouseOrbit mo = (MouseOrbit)FindObjectOfType (typeof(MouseOrbit));
 						mo.target = GameObject.FindGameObjectWithTag ("Player").transform;
-		transform.parent=GameObject.FindGameObjectWithTag("Manage").transform.transform;
+		transform.parent=GameObject.FindGameObjectWithTag("Manage").transform;
 	}
 }

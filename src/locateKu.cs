@@ -13,7 +13,7 @@ public class locateKu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (sib == null) {
-						sib = GameObject.Find ("Body").gameObject;
+						sib = GameObject.Find ("Body");
 				if (lig) {
 						lig.transform.parent = sib.transform;
 						lig.transform.position=ool;

@@ -93,8 +93,8 @@ public class rayfire : MonoBehaviour
 				}
 				Handheld.Vibrate();
 				print ("f");
-				Rigidbody rigidbody1 = Instantiate(this.Bullet, FirePoint.transform.position, FirePoint.transform.rotation) as Rigidbody;
-				Rigidbody rigidbody2 = Instantiate(this.fireEffectPrefab, FirePoint.transform.position, FirePoint.transform.rotation) as Rigidbody;
+				Instantiate(this.Bullet, FirePoint.transform.position, FirePoint.transform.rotation);
+				Instantiate(this.fireEffectPrefab, FirePoint.transform.position, FirePoint.transform.rotation);
 				// Each shot spends one round, locks firing and stamps the reload start that Update
 				// measures from.
 				CurrBullet--;
@@ -219,7 +219,6 @@ public class rayfire : MonoBehaviour
 			// whole metres, e.g. 347.8 shows "347  M".
 			if (Physics.Raycast(transform.position, transform.forward, out hit))
 			{
-				float distanceToGround = hit.distance;
 				dis = hit.distance;
 				GUI.Label(new Rect(1290, 540, 256.0f, 1256), Mathf.Floor(dis) + "  M", myStyle);
 			}

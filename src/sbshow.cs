@@ -7,7 +7,7 @@ public class sbshow : MonoBehaviour {
 	// Use this for initialization
 	void Awake() {
 			sn = PlayerPrefs.GetString ("Sub Name");
-			GameObject rbm = (GameObject)GameObject.Instantiate (Resources.Load<GameObject>(sn), Vector3.zero, Quaternion.identity);
+			Instantiate (Resources.Load<GameObject>(sn), Vector3.zero, Quaternion.identity);
 			transform.position = transform.position + new Vector3 (0,Random.Range(0,11),0);
 	
 	}

@@ -68,7 +68,7 @@ public class skksk : MonoBehaviour {
 		// Once destroyed, rbut tests false in Update, which stops the slide.
 		Destroy(rbut.gameObject);
 		if(getashow){
-				GameObject hhh; hhh= (GameObject) Instantiate(getashow, transform.position, transform.rotation);
+				Instantiate(getashow, transform.position, transform.rotation);
 				
 			}
 	}
