@@ -278,10 +278,10 @@ public bool floatingboal;
 	public void ptm()
 	{
 		// Every "pup"-tagged object needs a rote component. Its rz mirrors throttle fg.
-		var GGThrottle =GameObject.FindGameObjectsWithTag("pup");
-		foreach(var gg  in GGThrottle)
+		var props =GameObject.FindGameObjectsWithTag("pup");
+		foreach(var prop  in props)
 		{
-			gg.GetComponent<rote>().rz =fg;
+			prop.GetComponent<rote>().rz =fg;
 		}
 	}
 	

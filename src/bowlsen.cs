@@ -88,9 +88,9 @@ public class bowlsen : MonoBehaviour
 	}
 	private void cr()
 	{
-		float num = Vector3.Distance(GameObject.Find("Body").transform.position, transform.position);
+		float distance = Vector3.Distance(GameObject.Find("Body").transform.position, transform.position);
 		// The target is removed once Body is farther than mrg (3000 by default).
-		if (mrg < num)
+		if (mrg < distance)
 		{
 			Destroy(gameObject);
 		}

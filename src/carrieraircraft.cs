@@ -17,10 +17,10 @@ public class carrieraircraft : MonoBehaviour
 	private void cr()
 	{
 		print("ra+noia" + noia);
-		GameObject gameObject = (GameObject)Instantiate(cacobj, transform.position, Quaternion.identity);
+		GameObject aircraft = (GameObject)Instantiate(cacobj, transform.position, Quaternion.identity);
 		noia++;
-		gameObject.transform.GetComponent<AIpath>().fttbole = true;
-		gameObject.transform.GetComponent<AIpath>().movs = 7f;
+		aircraft.transform.GetComponent<AIpath>().fttbole = true;
+		aircraft.transform.GetComponent<AIpath>().movs = 7f;
 		// Starting from noia 0, five aircraft spawn before the repeat is cancelled.
 		if (noia > 4)
 		{

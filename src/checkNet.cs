@@ -62,9 +62,9 @@ public class checkNet : MonoBehaviour {
 	
 }
 	IEnumerator checkInternetConnection2(Action<bool> action){
-    WWW mmm = new WWW("http://www.sina.com");
-    yield return mmm;
-    if (mmm.error != null) {
+    WWW www = new WWW("http://www.sina.com");
+    yield return www;
+    if (www.error != null) {
         action (false);
 		
 		GameObject.Find("Main Camera").GetComponent<GUIText>().text =" faile to internet";

@@ -12,8 +12,8 @@ void OnTriggerEnter(Collider collision)
 				{
 			print ("ddad");
 			
-				int ddd=PlayerPrefs.GetInt("ammo");
-				PlayerPrefs.SetInt("ammo",ddd+1);
+				int count=PlayerPrefs.GetInt("ammo");
+				PlayerPrefs.SetInt("ammo",count+1);
 					addboomUI ss=(addboomUI)FindObjectOfType (typeof(addboomUI));
 					ss.dMode=1;
 			 // Time freezes here, and the menu Start sets timeScale back to 1.

@@ -100,13 +100,13 @@ restbut.SetActive(false);
 		
 		// timeScale is global and survives scene loads, and enddet sets it to zero.
 		Time.timeScale=1;
-		int ddd=PlayerPrefs.GetInt("sp");
+		int sp=PlayerPrefs.GetInt("sp");
 		
-		print (ddd);
+		print (sp);
 		
 		// adtips stores a nonzero "sp" after the third ad tip, so the ad button stays hidden in
 		// later sessions.
-		if(ddd!=0){
+		if(sp!=0){
 			
 		adbut.SetActive(false);
 		}
@@ -173,12 +173,12 @@ restbut.SetActive(false);
  {
 			
 			// Found by name every frame; if no object is named subna, this throws.
-			Transform mainCamera= GameObject.Find(subna).transform;
+			Transform chosenSub= GameObject.Find(subna).transform;
                 // The lerp starts from the current position, so each frame moves a further
                 // fraction of 120 units along z, and that fraction grows by 0.0005 per second.
                 float distCovered = (Time.time - startTime)*0.0005f;
 
-			mainCamera.position=Vector3.Lerp(GameObject.Find(subna).transform.position, GameObject.Find(subna).transform.position+new Vector3(0,0,120), distCovered);
+			chosenSub.position=Vector3.Lerp(GameObject.Find(subna).transform.position, GameObject.Find(subna).transform.position+new Vector3(0,0,120), distCovered);
 
 		  
         }

@@ -103,11 +103,11 @@ public class market : MonoBehaviour {
 		
 		bswitch = true;
 	
-		 Transform abb =  GameObject.Find("Main Camera").transform;
+		 Transform mainCamera =  GameObject.Find("Main Camera").transform;
          // The int overload of Random.Range excludes its maximum, so the offset is -22..10 times
          // os. With os = 1 the camera starts between 22 units below and 10 units above its placed
          // height.
-         abb.position = new Vector3(abb.position.x,  abb.position.y +Random.Range(-22, 11)*os, abb.position.z);
+         mainCamera.position = new Vector3(mainCamera.position.x,  mainCamera.position.y +Random.Range(-22, 11)*os, mainCamera.position.z);
 		
 		 startTime = Time.time;
 	

@@ -19,26 +19,26 @@ public class missionchoise : MonoBehaviour {
 	public int lts;
 	void Awake () {
 		buost = Time.time;
-			int ua = PlayerPrefs.GetInt ("lv")/20;
-			print (ua);
-				if (ua > lts) {
+			int lev = PlayerPrefs.GetInt ("lv")/20;
+			print (lev);
+				if (lev > lts) {
 						canshowlevel=true;
 			clbol=true;
 			if(PlayerPrefs.HasKey("fkti")==false){
 			PlayerPrefs.SetInt("fkti",0);
 			}else{
-			int vb=PlayerPrefs.GetInt("fkti");
-			print(vb);
-				if(vb>0){
+			int fkti=PlayerPrefs.GetInt("fkti");
+			print(fkti);
+				if(fkti>0){
 					mbb.SetActive(true);
 				}else{
 					mbb.SetActive(false);
 				
 				}	
 			}
-			int vc=PlayerPrefs.GetInt("gisy");
-			print(vc);
-			if(vc>0){
+			int gisy=PlayerPrefs.GetInt("gisy");
+			print(gisy);
+			if(gisy>0){
 				mbc.SetActive(true);
 			}else{
 				mbc.SetActive(false);

@@ -48,7 +48,7 @@ public class skksk : MonoBehaviour {
 		// buos drops by 1 per second, so the leftward slide speeds up. The step runs once per
 		// "Finish"-tagged object, and the slide stops once Offset.x is -55 or less.
 		buos-=1*Time.deltaTime;
-		foreach(GameObject i in GameObject.FindGameObjectsWithTag("Finish")){
+		foreach(GameObject child in GameObject.FindGameObjectsWithTag("Finish")){
 			if(rbut.transform.GetComponent<EasyButton>().Offset.x>-55)
 				rbut.transform.GetComponent<EasyButton>().Offset=new Vector2(rbut.transform.GetComponent<EasyButton>().Offset.x+buos,rbut.transform.GetComponent<EasyButton>().Offset.y) ;
 			
@@ -61,10 +61,10 @@ public class skksk : MonoBehaviour {
 	/// </summary>
 	public void Grpt(){
 		rpsound.Play();
-		int data=PlayerPrefs.GetInt("fkti");
-		PlayerPrefs.SetInt("fkti",data+1);
-		int data1=PlayerPrefs.GetInt("cash");
-		PlayerPrefs.SetInt("cash",data1+5000);
+		int fkti=PlayerPrefs.GetInt("fkti");
+		PlayerPrefs.SetInt("fkti",fkti+1);
+		int cash=PlayerPrefs.GetInt("cash");
+		PlayerPrefs.SetInt("cash",cash+5000);
 		// Once destroyed, rbut tests false in Update, which stops the slide.
 		Destroy(rbut.gameObject);
 		if(getashow){

@@ -39,14 +39,14 @@ public class ymzL : MonoBehaviour
 		if(Time.time > nextfire)
 		{
 			nextfire = Time.time + Random.Range(timeMin, timeMax);
-			GameObject gameObject = Instantiate(rocket, transform.position, transform.rotation) as GameObject;
+			GameObject launched = Instantiate(rocket, transform.position, transform.rotation) as GameObject;
 			// Parenting to the spawner makes the rockets move with it.
-			gameObject.transform.parent = transform;
-			float num = Random.Range(-randomxz, randomxz);
-			float num2 = Random.Range(-randomxz, randomxz);
+			launched.transform.parent = transform;
+			float x = Random.Range(-randomxz, randomxz);
+			float z = Random.Range(-randomxz, randomxz);
 			// The velocity is in local space: sideways and depth are each within ±randomxz. Upward
 			// is speed ± speedRandom, e.g. 550 ± 100 gives 450..650.
-			gameObject.rigidbody.velocity = transform.TransformDirection(num, speed + Random.Range(-speedRandom, speedRandom), num2);
+			launched.rigidbody.velocity = transform.TransformDirection(x, speed + Random.Range(-speedRandom, speedRandom), z);
 		}
 	}
 	void Launchymz ()
