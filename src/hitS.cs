@@ -25,7 +25,7 @@ public class hitS : MonoBehaviour {
 	void Start () {
 		if (GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP < 99) {
 			lfs=0;
-				}else if(GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP < 399 && GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP >= 99){
+				}else if(GameObject.FindWithTag ("Player").GetComponent <DamageManager> ().HP < 399){
 			lfs=1;
 			}else {
 			lfs=2;

@@ -178,7 +178,7 @@ restbut.SetActive(false);
                 // fraction of 120 units along z, and that fraction grows by 0.0005 per second.
                 float distCovered = (Time.time - startTime)*0.0005f;
 
-			chosenSub.position=Vector3.Lerp(GameObject.Find(subna).transform.position, GameObject.Find(subna).transform.position+new Vector3(0,0,120), distCovered);
+			chosenSub.position=Vector3.Lerp(chosenSub.position, chosenSub.position+new Vector3(0,0,120), distCovered);
 
 		  
         }
